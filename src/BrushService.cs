@@ -2,16 +2,6 @@ using UnityEngine;
 
 namespace TerrainForge
 {
-    public enum TerrainOperation { Raise, Lower, Level, Plateau, Flatten, Smooth, Paint, Ramp }
-
-    public enum TerrainShape { Circle, Square, Diamond }
-
-    public enum TerrainPaint { EvenIndex, OddIndex, Biome0, Biome1, Biome2, Biome3, Biome4, Biome5, Biome6, Biome7, Biome8, Grass }
-
-    public enum FalloffMode { Flat, Linear, Smooth, Round }
-
-    public enum ShoreFalloffMode { Blend, Hard, Soft }
-
     /// <summary>
     /// Pure value object carrying a brush invocation.
     /// </summary>

@@ -10,7 +10,7 @@ namespace TerrainForge
     /// Languages with no translation fall back to English.
     /// Plus Localize() to convert keys like $se_tier3 via the game’s localization system.
     /// </summary>
-    internal static class Loc
+    internal static partial class Loc
     {
         // ---------------- Table ------------------
         // key → { Spanish, English (fallback) }.

@@ -151,6 +151,7 @@ namespace TerrainForge
         }
     }
 
+    [HarmonyPatch]
     internal static class NoCostPatch
     {
         [HarmonyPatch(typeof(Player), nameof(Player.HaveRequirements), new Type[] { typeof(Piece), typeof(Player.RequirementMode) })]
@@ -189,6 +190,7 @@ namespace TerrainForge
         }
     }
 
+    [HarmonyPatch]
     internal static class NoBuildZonePatch
     {
         private static FieldInfo s_statusField;
@@ -234,6 +236,7 @@ namespace TerrainForge
     }
 
     /// <summary>Scales vanilla terrain tool radius by temporarily adjusting TerrainOp and TerrainModifier settings during placement.</summary>
+    [HarmonyPatch]
     internal static class ToolRadiusPatch
     {
         private static PlacementRadiusScope s_scope;
@@ -414,6 +417,7 @@ namespace TerrainForge
         }
     }
 
+    [HarmonyPatch]
     internal static class BlockVanillaTerrainPatch
     {
         [HarmonyPatch(typeof(Player), "TryPlacePiece")]

@@ -1119,7 +1119,7 @@ namespace TerrainForge
 
         // Maximum height change: 8 m unless the limit is unlocked in the settings,
         // then clipped by the server's delta cap (0 = no cap).
-        private static float EffectiveMaxUp(TerrainForgePlugin p)
+        internal static float EffectiveMaxUp(TerrainForgePlugin p)
         {
             // With a cap of 5 and the limit locked, the result is min(8, 5) = 5.
             float baseUp = p.UnlockDeltaLimit.Value ? p.MaxUpDelta.Value : 8f;
@@ -1127,7 +1127,7 @@ namespace TerrainForge
             return cap > 0.01f ? Mathf.Min(baseUp, cap) : baseUp;
         }
 
-        private static float EffectiveMaxDown(TerrainForgePlugin p)
+        internal static float EffectiveMaxDown(TerrainForgePlugin p)
         {
             float baseDown = p.UnlockDeltaLimit.Value ? p.MaxDownDelta.Value : 8f;
             float cap = p.DeltaCap != null ? p.DeltaCap.Value : 0f;

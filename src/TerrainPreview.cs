@@ -33,7 +33,7 @@ namespace TerrainForge
         private LineRenderer _slopeHeatmap;  // slope heatmap overlay
         private LineRenderer _heightHeatmap; // height heatmap overlay
 
-        // Filled hover patch for Cylinder and Square shapes.
+        // Filled hover patch for Circle and Square shapes.
         private GameObject _patchGo;
         private MeshFilter _patchMf;
         private MeshRenderer _patchMr;
@@ -407,7 +407,7 @@ namespace TerrainForge
             DrawSlopeHeatmap(s);
             DrawHeightHeatmap(s);
 
-            // Hover patch: a filled mesh hugging the terrain for Cylinder and Square shapes.
+            // Hover patch: a filled mesh hugging the terrain for Circle and Square shapes.
             UpdatePatch(s, c, suppress);
 
             // Show the root once every layer has been laid out for this frame.
@@ -741,11 +741,11 @@ namespace TerrainForge
 
         private void UpdatePatch(PreviewState s, Color c, bool suppress)
         {
-            // The filled patch is only for Cylinder and Square, and only above a radius of 0.5 and
+            // The filled patch is only for Circle and Square, and only above a radius of 0.5 and
             // when not blocked.
             bool wantMesh =
                 !suppress && !s.Blocked && s.Radius > 0.5f &&
-                (s.Shape == TerrainShape.Cylinder || s.Shape == TerrainShape.Square);
+                (s.Shape == TerrainShape.Circle || s.Shape == TerrainShape.Square);
 
             if (!wantMesh)
             {
@@ -787,9 +787,9 @@ namespace TerrainForge
                 for (int j = 0; j <= N; j++)
                 {
                     float lz = -R + j * step;
-                    // For Cylinder, points outside the circle keep index -1, and any cell that
+                    // For Circle, points outside the circle keep index -1, and any cell that
                     // touches one is skipped below, so the edge is stepped.
-                    if (s.Shape == TerrainShape.Cylinder && lx * lx + lz * lz > R * R) continue;
+                    if (s.Shape == TerrainShape.Circle && lx * lx + lz * lz > R * R) continue;
                     float x = s.Center.x + lx;
                     float z = s.Center.z + lz;
                     idx[i, j] = verts.Count;
