@@ -165,7 +165,11 @@ namespace TerrainForge.Example
             if (GameCamera.InFreeFly())
                 GameCamera.instance.transform.rotation = Quaternion.LookRotation(target - GameCamera.instance.transform.position);
             else
+            {
+                // The view follows the look at once, as the mouse moves the game camera.
                 Player.m_localPlayer.SetLookDir(target - Player.m_localPlayer.GetEyePoint());
+                HarmonyLib.AccessTools.Method(typeof(GameCamera), "UpdateCamera").Invoke(GameCamera.instance, new object[] { 0f });
+            }
         }
 
         private static void Frame(IEnumerable<KeyCode> keys)
@@ -175,6 +179,15 @@ namespace TerrainForge.Example
             s_click = null;
             s_typed = new Dictionary<int, string>();
             s_slid = new Dictionary<int, float>();
+        }
+
+        /// <summary>The terrain's paint mask at the vertex nearest the point.</summary>
+        private static Color Paint(Vector3 p)
+        {
+            Heightmap hm = Heightmap.FindHeightmap(p);
+            if (hm == null || !(hm.m_material.GetTexture("_ClearedMaskTex") is Texture2D mask)) return Color.clear;
+            Vector3 local = (p - hm.transform.position) / hm.m_scale;
+            return mask.GetPixel(Mathf.RoundToInt(local.x + hm.m_width * 0.5f), Mathf.RoundToInt(local.z + hm.m_width * 0.5f));
         }
 
         private static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
@@ -209,8 +222,9 @@ namespace TerrainForge.Example
                     foreach (string drawn in EngineHost.Drawn.Concat(EngineHost.Renderers())) System.Console.WriteLine("[screen] " + drawn);
                     break;
                 case "height":
-                    float h = ZoneSystem.instance.GetGroundHeight(new Vector3(F(w[1]), 0f, F(w[2])));
-                    System.Console.WriteLine($"[height] {w[1]} {w[2]} = {h.ToString("0.00", CultureInfo.InvariantCulture)}");
+                    Vector3 at = new Vector3(F(w[1]), 0f, F(w[2]));
+                    float h = ZoneSystem.instance.GetGroundHeight(at);
+                    System.Console.WriteLine($"[height] {w[1]} {w[2]} = {h.ToString("0.00", CultureInfo.InvariantCulture)} paint {Paint(at)}");
                     break;
                 default: System.Console.WriteLine("[host] unknown command: " + line); break;
             }

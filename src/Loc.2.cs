@@ -130,6 +130,7 @@ namespace TerrainForge
             d["set.paintstrength"] = new string[] { "Fuerza pintura", "Paint strength" };
             d["set.falloff"] = new string[] { "Caída Raise/Lower", "Raise/Lower falloff" };
             d["set.falloffpower"] = new string[] { "Intensidad de caída", "Falloff strength" };
+            d["set.shorefalloff"] = new string[] { "Caída de costa", "Shore falloff" };
             d["set.shoreoffset"] = new string[] { "Costa sobre agua (m)", "Shore above water (m)" };
             d["set.ramp.tools"] = new string[] { "Herramientas de rampa", "Ramp tools" };
             d["set.ramp.width"] = new string[] { "Ancho de rampa", "Ramp width" };

@@ -512,6 +512,8 @@ namespace TerrainForge
                     CopyHighlightStart = _clipFxStart,
                     Stamp = TerrainEngine.GetStamp(),
                     WaterLevel = TerrainEngine.WaterLevel(),
+                    ShowSlopeHeatmap = cfg.ShowSlopeHeatmap.Value,
+                    ShowHeightHeatmap = cfg.ShowHeightHeatmap.Value,
                 });
             }
             else

@@ -18,7 +18,7 @@ namespace UnityEngine
         /// <summary>What the last frame's OnGUI calls drew, in order.</summary>
         public static IReadOnlyList<string> Drawn => GUI.s_lastDrawn;
 
-        /// <summary>Destroys every object the scripts know of and resets input and time.</summary>
+        /// <summary>Destroys every object and clears the input; time goes on, as in one game process.</summary>
         public static void Reset()
         {
             foreach (GameObject go in s_objects.ToArray()) Object.Destroy(go);
@@ -26,7 +26,6 @@ namespace UnityEngine
             s_behaviours.Clear();
             Input.s_held.Clear();
             Input.s_prev.Clear();
-            Time.time = 0f;
             GUI.s_lastDrawn.Clear();
         }
 
@@ -45,7 +44,9 @@ namespace UnityEngine
             Pass("LateUpdate", false);
 
             GUI.s_drawn = new List<string>();
-            GUI.s_click = click;
+            int mark = click?.LastIndexOf(" #") ?? -1;
+            GUI.s_clickSkip = mark > 0 && int.TryParse(click.Substring(mark + 2), out int nth) ? nth - 1 : 0;
+            GUI.s_click = GUI.s_clickSkip > 0 ? click.Substring(0, mark) : click;
             GUI.s_type = typed ?? new Dictionary<int, string>();
             GUI.s_slide = slid ?? new Dictionary<int, float>();
             GUI.s_fields = GUI.s_sliders = 0;

@@ -107,6 +107,7 @@ namespace UnityEngine
         // What the current frame drew, and what the host asked the next frame's controls to return.
         internal static List<string> s_drawn = new List<string>(), s_lastDrawn = new List<string>();
         internal static string s_click;
+        internal static int s_clickSkip;
         internal static Dictionary<int, string> s_type = new Dictionary<int, string>();
         internal static Dictionary<int, float> s_slide = new Dictionary<int, float>();
         internal static int s_fields, s_sliders;
@@ -116,9 +117,10 @@ namespace UnityEngine
             if (!string.IsNullOrEmpty(text)) s_drawn.Add(kind + text);
         }
 
+        /// <summary>True for the control the host clicked: the first whose text or tooltip matches, or the Nth for "TEXT #N".</summary>
         internal static bool Clicked(GUIContent c)
         {
-            if (s_click == null || (s_click != c.text && s_click != c.tooltip)) return false;
+            if (s_click == null || (s_click != c.text && s_click != c.tooltip) || s_clickSkip-- > 0) return false;
             s_click = null;
             return true;
         }
