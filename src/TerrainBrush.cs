@@ -288,7 +288,7 @@ namespace TerrainForge
                     {
                         float step = w > 0 ? 0.1f : -0.1f;
                         cfg.FixedHeight.Value = Mathf.Clamp(cfg.FixedHeight.Value + step, -10f, 150f);
-                        Flash(string.Format("Altura fija: {0:0.1} m", cfg.FixedHeight.Value));
+                        Flash(string.Format("Altura fija: {0:0.0} m", cfg.FixedHeight.Value));
                     }
                 }
 

@@ -197,7 +197,7 @@ namespace UnityEngine
                 {
                     object v = f.GetValue(this);
                     Type vt = v?.GetType();
-                    if (vt != null && vt.IsClass && vt.IsSerializable && !typeof(Object).IsAssignableFrom(vt) && vt != typeof(string) && !vt.IsArray && !vt.IsGenericType)
+                    if (vt != null && vt.IsClass && vt.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(vt) && vt != typeof(string) && !vt.IsArray && !vt.IsGenericType)
                         f.SetValue(copy, typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null));
                 }
             return copy;
