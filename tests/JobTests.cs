@@ -60,6 +60,10 @@ namespace TerrainForge.Tests
                 Assert.Equal(outside, game.Height(0f, 25f), 3);
                 game.Do("frame F5\nframe\ntype 1 35\nframe\nclick Fix\nframe\nframe F5\nframe\nhold 10 Mouse1");
                 Assert.Equal(35f, game.Height(0f, 10f), 2);
+                game.Do("wheel 1\nframe LeftAlt\nwheel 1\nframe LeftAlt");
+                Assert.Contains("Altura fija: 35.2 m", game.Screen());
+                game.Do("frame G\nframe\ngoto 10 0\naim 10 10\nhold 4 Mouse1 LeftShift");
+                Assert.Equal(ExampleHost.Ground(10f, 0f), game.Height(10f, 10f), 2);
             }
         }
 

@@ -169,8 +169,6 @@ namespace BepInEx.Configuration
 
         /// <summary>The main key went down this frame, every modifier is held and no other modifier key is.</summary>
         public bool IsDown() => MainKey != KeyCode.None && Input.GetKeyDown(MainKey) && ModifiersMatch();
-        public bool IsPressed() => MainKey != KeyCode.None && Input.GetKey(MainKey) && ModifiersMatch();
-        public bool IsUp() => MainKey != KeyCode.None && Input.GetKeyUp(MainKey) && ModifiersMatch();
 
         private bool ModifiersMatch()
         {

@@ -27,7 +27,6 @@ namespace UnityEngine
         public static Vector2 mouseScrollDelta { get; internal set; }
         public static bool GetKey(KeyCode k) => s_held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => s_held.Contains(k) && !s_prev.Contains(k);
-        public static bool GetKeyUp(KeyCode k) => !s_held.Contains(k) && s_prev.Contains(k);
         public static bool GetMouseButton(int b) => GetKey(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
     }

@@ -216,7 +216,6 @@ namespace UnityEngine
 
         public Transform parent => m_parent;
         public int childCount => m_children.Count;
-        public Transform GetChild(int i) => m_children[i];
 
         public Vector3 position
         {
@@ -310,8 +309,7 @@ namespace UnityEngine
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => new Sprite { texture = texture };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => new Sprite { name = texture.name };
     }
 
     public sealed class Font : Object { }
@@ -353,14 +351,14 @@ namespace UnityEngine
 
     public sealed class Mesh : Object
     {
-        public Vector3[] vertices { get; private set; } = new Vector3[0];
-        public Color[] colors { get; private set; } = new Color[0];
-        public int[] triangles { get; private set; } = new int[0];
-        public int vertexCount => vertices.Length;
-        public void Clear() { vertices = new Vector3[0]; colors = new Color[0]; triangles = new int[0]; }
-        public void SetVertices(List<Vector3> v) => vertices = v.ToArray();
-        public void SetColors(List<Color> c) => colors = c.ToArray();
-        public void SetTriangles(List<int> t, int submesh) => triangles = t.ToArray();
+        private Vector3[] m_vertices = new Vector3[0];
+        private Color[] m_colors = new Color[0];
+        private int[] m_triangles = new int[0];
+        public int vertexCount => m_vertices.Length;
+        public void Clear() { m_vertices = new Vector3[0]; m_colors = new Color[0]; m_triangles = new int[0]; }
+        public void SetVertices(List<Vector3> v) => m_vertices = v.ToArray();
+        public void SetColors(List<Color> c) => m_colors = c.ToArray();
+        public void SetTriangles(List<int> t, int submesh) => m_triangles = t.ToArray();
         public void RecalculateBounds() { }
     }
 
@@ -435,7 +433,7 @@ namespace UnityEngine
     /// <summary>A perspective camera (60 degrees vertical field of view) on the 1920 x 1080 screen.</summary>
     public sealed class Camera : Behaviour
     {
-        public float fieldOfView { get; set; } = 60f;
+        private const float fieldOfView = 60f;
         public static Camera main => EngineHost.Active<Camera>().FirstOrDefault();
 
         public Ray ViewportPointToRay(Vector3 p)
@@ -468,7 +466,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => System.Console.WriteLine("[Info   : Unity Log] " + message);
         public static void LogError(object message) => System.Console.WriteLine("[Error  : Unity Log] " + message);
     }
 }
