@@ -39,7 +39,7 @@ public class Skills
 public class HitData
 {
     [Serializable]
-    public struct DamageTypes { public float m_damage, m_pickaxe; }
+    public struct DamageTypes { public float m_pickaxe; }
 }
 
 [Serializable]

@@ -16,7 +16,7 @@ public class WorldGenerator
 /// <summary>A square terrain tile of m_width x m_width cells, centred on its position.</summary>
 public class Heightmap : MonoBehaviour
 {
-    public enum Biome { None = 0, Meadows = 1, Ocean = 256 }
+    public enum Biome { Meadows = 1, Ocean = 256 }
 
     private static readonly List<Heightmap> s_heightmaps = new List<Heightmap>();
     public int m_width = 64;
