@@ -33,7 +33,7 @@ public struct ZDOID { }
 
 public class Skills
 {
-    public enum SkillType { None = 0, Swords = 1, Knives = 2, Clubs = 3, Polearms = 4, Spears = 5, Blocking = 6, Axes = 7, Bows = 8, Unarmed = 11, Pickaxes = 12 }
+    public enum SkillType { None = 0, Pickaxes = 12 }
 }
 
 public class HitData
