@@ -1063,13 +1063,13 @@ namespace TerrainForge
                 else if (steering) AdjustRadius(p, Mathf.Sign(w) * 0.1f);
                 else if (ctrl) AdjustRadius(p, Mathf.Sign(w) * p.RadiusStep.Value);
             }
-            if (p.RadiusUpKey.Value.IsDown())
+            if (Pressed(p.RadiusUpKey.Value))
             {
                 if (ramping) AdjustAngle(p, 2.5f);
                 else if (steering) AdjustRadius(p, 0.1f);
                 else AdjustRadius(p, p.RadiusStep.Value);
             }
-            if (p.RadiusDownKey.Value.IsDown())
+            if (Pressed(p.RadiusDownKey.Value))
             {
                 if (ramping) AdjustAngle(p, -2.5f);
                 else if (steering) AdjustRadius(p, -0.1f);

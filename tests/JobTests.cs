@@ -104,6 +104,7 @@ namespace TerrainForge.Tests
                 Assert.Equal("RGBA(1.000, 1.000, 1.000, 0.000)", game.Paint(0f, 10f));
                 game.Do("hold 3 Mouse1 LeftShift\nframe");
                 Assert.Equal("RGBA(0.000, 0.000, 0.000, 0.000)", game.Paint(0f, 10f));
+                Assert.Equal("RGBA(0.000, 0.000, 0.000, 0.000)", game.Paint(7f, 10f));
             }
         }
 
@@ -157,6 +158,8 @@ namespace TerrainForge.Tests
                 Assert.Equal((a + b) / 2f, game.Height(-10f, 13f), 1);
                 game.Do("frame H\nframe");
                 Assert.Equal("FixedAngle", game.Setting("RampMode"));
+                game.Do("frame LeftAlt Equals\nframe");
+                Assert.Equal("32.5", game.Setting("SlopeAngle"));
                 Assert.Contains("Ramp: points A and B are too close.", game.Do("frame Mouse1\nframe\nframe Mouse1\nframe"));
             }
         }
@@ -165,9 +168,13 @@ namespace TerrainForge.Tests
         public void Job11_EditsPastEightMetresNeedTheUnlock()
         {
             const string flatten = "[Brush]\nUseFixedHeight = true\nFixedHeight = 50\n";
-            using (var game = new Session(flatten))
+            using (var game = new Session(flatten + "[Input]\nOpPaintKey = P\n"))
             {
                 game.Do("hold 2\nhold 6 Mouse1");
+                Assert.Equal(50f, game.Height(0f, 10f), 2);
+                // Painting while locked keeps the stored 50 m: unlocked, the next stroke shows it again.
+                const string toggle = "frame F5\nframe\nclick OPTIONS\nframe\nclick Bypass the +-8 m limit\nframe\nframe F5\nframe\n";
+                game.Do("goto 0 10\naim 0 10\n" + toggle + "frame P\nframe\nhold 2 Mouse1\n" + toggle + "hold 2 Mouse1");
                 Assert.Equal(50f, game.Height(0f, 10f), 2);
             }
             using (var game = new Session(flatten + "[Limits]\nUnlockDeltaLimit = false\n"))
@@ -251,6 +258,8 @@ namespace TerrainForge.Tests
                 Assert.Contains("label: 9 m", game.Screen());
                 game.Do("wheel 1\nframe LeftShift");
                 Assert.Contains("label: 9.1 m", game.Screen());
+                game.Do("frame LeftShift Equals\nframe");
+                Assert.Contains("label: 9.2 m", game.Screen());
                 game.Do("wheel 1\nframe LeftControl");
                 Assert.Contains("label: 10 m", game.Screen());
                 game.Do("frame V\nwheel -1\nframe");
@@ -318,7 +327,9 @@ namespace TerrainForge.Tests
             const string open = "frame F5\nframe\nclick COPY/PASTE\nframe\n";
             using (var game = new Session("[Brush]\nDefaultOperation = Raise\n"))
             {
-                game.Do("hold 2\nhold 2 Mouse1\nframe LeftControl LeftShift C\nframe\n" + open + "type 1 hill\nframe\nclick Save stamp\nframe\ntype 1 a/b\nframe\nclick Save stamp\nframe");
+                game.Do("hold 2\n" + open + "type 2 nothere\nframe\nclick Load to clipboard\nframe\nframe F5\nframe");
+                Assert.Contains("Invalid file or incompatible version.", game.Output);
+                game.Do("hold 2 Mouse1\nframe LeftControl LeftShift C\nframe\n" + open + "type 1 hill\nframe\nclick Save stamp\nframe\ntype 1 a/b\nframe\nclick Save stamp\nframe");
                 Assert.Contains("Snapshot saved: hill (1 tiles).", game.Output);
                 Assert.Contains("Invalid name.", game.Output);
             }
@@ -327,9 +338,8 @@ namespace TerrainForge.Tests
                 string screen = game.Do("hold 2\n" + open + "frame\nscreen");
                 Assert.Contains("label: hill", screen);
                 Assert.Contains("Clipboard: 0/10", screen);
-                game.Do("click Load to clipboard #2\nframe\ntype 2 nothere\nframe\nclick Load to clipboard\nframe\nframe");
+                game.Do("click Load to clipboard #2\nframe\nframe");
                 Assert.Contains("Snapshot loaded: hill.", game.Output);
-                Assert.Contains("Invalid file or incompatible version.", game.Output);
                 Assert.Contains("Clipboard: 1/10", game.Screen());
                 Assert.DoesNotContain("label: hill", game.Do("click X\nframe\nframe\nscreen"));
             }
@@ -345,7 +355,8 @@ namespace TerrainForge.Tests
                 Assert.Contains("Nothing to save: no edits in history.", game.Output);
                 game.Do("frame F5\nframe\nhold 4 Mouse1\n" + open + "type 1 base\nframe\nclick Save profile\nframe");
                 Assert.Contains("Snapshot saved: base (1 tiles).", game.Output);
-                game.Do("frame F5\nframe\nclick Restore\nframe\nframe F5\nframe");
+                game.Do("click Load\nframe\nframe F5\nframe\nframe LeftControl Z\nframe\nframe LeftControl Z\nframe");
+                Assert.Equal(38f, game.Height(0f, 10f), 2);
             }
             using (var game = new Session(fresh: false))
             {
