@@ -4,9 +4,7 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
-public class Character : MonoBehaviour { }
-
-public class Humanoid : Character
+public class Humanoid : MonoBehaviour
 {
     protected Inventory m_inventory = new Inventory();
     protected ItemDrop.ItemData m_rightItem, m_leftItem;
