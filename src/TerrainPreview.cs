@@ -32,6 +32,8 @@ namespace TerrainForge
         private LineRenderer _level;        // flat Level target outline
         private LineRenderer _slopeHeatmap;  // slope heatmap overlay
         private LineRenderer _heightHeatmap; // height heatmap overlay
+        private LineRenderer[] _slopeCells;  // one ring per slope heatmap cell, under _slopeHeatmap
+        private LineRenderer[] _heightCells; // one ring per height heatmap cell, under _heightHeatmap
 
         // Filled hover patch for Circle and Square shapes.
         private GameObject _patchGo;
@@ -134,10 +136,12 @@ namespace TerrainForge
             _slopeHeatmap = MakeLine("slopeHeatmap", 0, true);
             _slopeHeatmap.loop = true;
             _slopeHeatmap.numCornerVertices = 2;
+            _slopeCells = MakeCells(_slopeHeatmap);
 
             _heightHeatmap = MakeLine("heightHeatmap", 0, true);
             _heightHeatmap.loop = true;
             _heightHeatmap.numCornerVertices = 2;
+            _heightCells = MakeCells(_heightHeatmap);
 
             _stampMat = new Material(shader);
             _stampMat.hideFlags = HideFlags.HideAndDontSave;
@@ -175,6 +179,20 @@ namespace TerrainForge
             lr.alignment = LineAlignment.View;
             lr.material = _lineMat;
             return lr;
+        }
+
+        // A line takes one colour, so each of the 16 x 16 heatmap cells gets a ring of its own; the
+        // rings sit under the layer, so showing or hiding the layer shows or hides them all.
+        private LineRenderer[] MakeCells(LineRenderer layer)
+        {
+            LineRenderer[] cells = new LineRenderer[16 * 16];
+            for (int i = 0; i < cells.Length; i++)
+            {
+                cells[i] = MakeLine(layer.gameObject.name + "Cell", 2, true);
+                cells[i].transform.SetParent(layer.transform, false);
+                cells[i].positionCount = 9;
+            }
+            return cells;
         }
 
         private void BuildRing()
@@ -430,12 +448,8 @@ namespace TerrainForge
             float startX = s.Center.x - s.Radius;
             float startZ = s.Center.z - s.Radius;
 
-            // Each of the 16 x 16 cells writes 9 points, so 2304 positions are set every call
-            // while the heatmap is shown.
-            int maxPositions = gridResolution * gridResolution * 9;
-            _slopeHeatmap.positionCount = maxPositions;
-
-            int idx = 0;
+            // Each of the 16 x 16 cells writes 9 points to its own ring, so 2304 positions are set
+            // every call while the heatmap is shown.
             for (int gx = 0; gx < gridResolution; gx++)
             {
                 for (int gz = 0; gz < gridResolution; gz++)
@@ -445,6 +459,7 @@ namespace TerrainForge
 
                     float slopeDeg = TerrainBrush.SlopeDeg(new Vector3(x, 0f, z));
                     Color slopeColor = GetSlopeColor(slopeDeg, c.a);
+                    LineRenderer cell = _slopeCells[gx * gridResolution + gz];
 
                     for (int i = 0; i <= 8; i++)
                     {
@@ -452,17 +467,15 @@ namespace TerrainForge
                         float px = x + Mathf.Cos(angle) * (s.Radius / gridResolution * 0.4f);
                         float pz = z + Mathf.Sin(angle) * (s.Radius / gridResolution * 0.4f);
                         float y = DrawHeight(px, pz, s) + 0.1f;
-                        _slopeHeatmap.SetPosition(idx++, new Vector3(px, y, pz));
+                        cell.SetPosition(i, new Vector3(px, y, pz));
                     }
-                    // The ninth point repeats the first so each small circle closes; the polyline
-                    // still runs on from it into the next cell's circle, so cells are linked by
-                    // connecting strokes.
-                    _slopeHeatmap.SetPosition(idx - 1, _slopeHeatmap.GetPosition(idx - 9));
+                    // The ninth point repeats the first so each small circle closes.
+                    cell.SetPosition(8, cell.GetPosition(0));
+                    SetWidth(cell, 0.02f);
+                    SetColor(cell, slopeColor);
                 }
             }
 
-            SetWidth(_slopeHeatmap, 0.02f);
-            SetColor(_slopeHeatmap, c);
             SetActive(_slopeHeatmap, true);
         }
 
@@ -491,12 +504,8 @@ namespace TerrainForge
             int gridResolution = 16;
             float gridSpacing = s.Radius * 2f / gridResolution;
 
-            // Each of the 16 x 16 cells writes 9 points, so 2304 positions are set every call.
-            int maxPositions = gridResolution * gridResolution * 9;
-            _heightHeatmap.positionCount = maxPositions;
-
-            int idx = 0;
-
+            // Each of the 16 x 16 cells writes 9 points to its own ring, so 2304 positions are set
+            // every call.
             // Min and max start at the opposite extremes so the first sample sets both; with 256
             // samples they are always replaced.
             float minHeight = float.MaxValue;
@@ -527,6 +536,7 @@ namespace TerrainForge
                     // every cell gets the middle value 0.5 instead.
                     float normalizedHeight = (maxHeight > minHeight) ? Mathf.InverseLerp(minHeight, maxHeight, y) : 0.5f;
                     Color heightColor = GetHeightColor(normalizedHeight, c.a);
+                    LineRenderer cell = _heightCells[gx * gridResolution + gz];
 
                     for (int i = 0; i <= 8; i++)
                     {
@@ -534,16 +544,15 @@ namespace TerrainForge
                         float px = x + Mathf.Cos(angle) * (s.Radius / gridResolution * 0.4f);
                         float pz = z + Mathf.Sin(angle) * (s.Radius / gridResolution * 0.4f);
                         float py = DrawHeight(px, pz, s) + 0.1f;
-                        _heightHeatmap.SetPosition(idx++, new Vector3(px, py, pz));
+                        cell.SetPosition(i, new Vector3(px, py, pz));
                     }
-                    // The ninth point repeats the first so each small circle closes; the polyline
-                    // still runs on from it into the next cell's circle.
-                    _heightHeatmap.SetPosition(idx - 1, _heightHeatmap.GetPosition(idx - 9));
+                    // The ninth point repeats the first so each small circle closes.
+                    cell.SetPosition(8, cell.GetPosition(0));
+                    SetWidth(cell, 0.02f);
+                    SetColor(cell, heightColor);
                 }
             }
 
-            SetWidth(_heightHeatmap, 0.02f);
-            SetColor(_heightHeatmap, s.Color);
             SetActive(_heightHeatmap, true);
         }
 
@@ -652,8 +661,10 @@ namespace TerrainForge
                 {
                     for (int vx = 0; vx <= n; vx++)
                     {
-                        float wx = tileCenterX + (vx - half) * cell;
-                        float wz = tileCenterZ + (vz - half) * cell;
+                        // Grid points are scaled and rotated like the tile centre.
+                        float lx = (vx - half) * cell * stampScale, lz = (vz - half) * cell * stampScale;
+                        float wx = tileCenterX + lx * cos - lz * sin;
+                        float wz = tileCenterZ + lx * sin + lz * cos;
                         float lift = tile.Level[vz * stride + vx];
                         float y = GroundHeight(wx, wz) + lift + 0.10f;
                         vertices.Add(new Vector3(wx, y, wz));

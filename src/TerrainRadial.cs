@@ -43,8 +43,8 @@ namespace TerrainForge
         /// TexSize, so the same values serve as screen-pixel radii for hit testing.
         /// </summary>
         private static float Half => TexSize / 2f;
-        private static float InnerR => 0.32f * Half;    // 122.88
-        private static float OuterR => 0.49f * Half;    // 188.16
+        private static float InnerR => 0.32f * TexSize;    // 122.88
+        private static float OuterR => 0.49f * TexSize;    // 188.16
 
         /// <summary>
         /// Segment index equals array index, clockwise from straight up; the wheel, labels and

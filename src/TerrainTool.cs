@@ -80,11 +80,14 @@ namespace TerrainForge
                 }
 
                 // Instantiate copies the Hammer GameObject, but the SharedData it points to stays
-                // the Hammer's own until it is replaced below.
-                clone = UnityEngine.Object.Instantiate(hammer);
-                clone.name = PrefabName;
-                // An inactive clone runs no Awake or Update logic, so the copy stays in the scene
+                // the Hammer's own until it is replaced below. The Hammer is inactive while it is
+                // copied, so the clone's Awake methods never run and the copy stays in the scene
                 // only as a template for spawning.
+                bool hammerActive = hammer.activeSelf;
+                hammer.SetActive(false);
+                clone = UnityEngine.Object.Instantiate(hammer);
+                hammer.SetActive(hammerActive);
+                clone.name = PrefabName;
                 clone.SetActive(false); // kept inactive as a template
                 ItemDrop drop = clone.GetComponent<ItemDrop>();
                 if (drop == null || drop.m_itemData == null || drop.m_itemData.m_shared == null)

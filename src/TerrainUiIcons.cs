@@ -100,9 +100,9 @@ namespace TerrainForge
                     Line(px, cx + 9, cy + 4, cx + 3, cy + 10, 3f, accent);
                     Line(px, cx + 9, cy + 4, cx + 3, cy - 2, 3f, accent); break;
                 case "prev":
-                    Tri(px, cx, cy, 9f, 10f, false, accent); break;
+                    Tri(px, cx, cy, 9f, 10f, false, accent, true); break;
                 default: // "next"
-                    Tri(px, cx, cy, 9f, 10f, true, accent); break;
+                    Tri(px, cx, cy, 9f, 10f, true, accent, true); break;
             }
             Finish(tex, px);
             return tex;
@@ -272,16 +272,25 @@ namespace TerrainForge
             Line(px, prevX, prevY, px0, py0, th, c);
         }
 
-        private static void Tri(Color32[] px, float cx, float cy, float w, float h, bool up, Color c)
+        /// <summary>
+        /// Sideways mirrors the triangle about the centre's diagonal, so up points right and down
+        /// points left.
+        /// </summary>
+        private static void Tri(Color32[] px, float cx, float cy, float w, float h, bool up, Color c, bool sideways = false)
         {
             for (int y = Mathf.FloorToInt(cy - h); y <= Mathf.CeilToInt(cy + h); y++)
             {
-                // t grows from 0 at the bottom row to 1 at the top row when up is true, and the
-                // reverse otherwise. The row's half-width is w*t, so the apex is a single pixel.
-                float t = up ? (y - (cy - h)) / (2f * h) : 1f - (y - (cy - h)) / (2f * h);
+                // Texture rows start at the bottom, so t falls from 1 at the bottom row to 0 at the
+                // top row when up is true, and the reverse otherwise. The row's half-width is w*t,
+                // so the apex is a single pixel.
+                float t = up ? 1f - (y - (cy - h)) / (2f * h) : (y - (cy - h)) / (2f * h);
                 t = Mathf.Clamp01(t);
                 int half = Mathf.RoundToInt(w * t);
-                for (int x = Mathf.RoundToInt(cx) - half; x <= Mathf.RoundToInt(cx) + half; x++) Px(px, x, y, c);
+                for (int x = Mathf.RoundToInt(cx) - half; x <= Mathf.RoundToInt(cx) + half; x++)
+                {
+                    if (sideways) Px(px, Mathf.RoundToInt(cx - cy) + y, Mathf.RoundToInt(cy - cx) + x, c);
+                    else Px(px, x, y, c);
+                }
             }
         }
     }

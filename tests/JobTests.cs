@@ -428,8 +428,12 @@ namespace TerrainForge.Tests
         {
             using (var game = new Session())
             {
-                game.Do("hold 2\nhold 2 Q\nmouse 1020 600\nframe Q\nframe");
+                // 141 px up and right of the centre lies on the ring's second segment.
+                game.Do("hold 2\nhold 2 Q\nmouse 1060 640\nframe Q\nframe");
                 Assert.Equal("Raise", game.Setting("DefaultOperation"));
+                // Texture rows start at the bottom, so Raise's upward triangle is wide low down.
+                var raise = (Texture2D)typeof(TerrainForgePlugin).Assembly.GetType("TerrainForge.TerrainUiIcons").GetMethod("Op").Invoke(null, new object[] { TerrainOperation.Raise });
+                Assert.Equal(raise.GetPixel(22, 22), raise.GetPixel(14, 14));
                 game.Do("mouse 960 540\nhold 2 Q\nwheel 1\nframe Q\nframe Q Escape\nframe");
                 Assert.Equal("Raise", game.Setting("DefaultOperation"));
                 game.Do("hold 2 Mouse1\nhold 2 Q\nframe Q Tab\nwheel -1\nframe Q\nwheel -1\nframe Q\nframe Q Mouse0\nframe");
@@ -461,8 +465,12 @@ namespace TerrainForge.Tests
                 Assert.Contains("line level points=65", screen);
                 Assert.Contains("mesh patch", screen);
                 screen = game.Do("frame H\nframe J\nscreen");
-                Assert.Contains("line slopeHeatmap points=2304", screen);
-                Assert.Contains("line heightHeatmap points=2304", screen);
+                Assert.Equal(256, Count(screen, "line slopeHeatmapCell points=9"));
+                // Each cell takes its own colour: green where the slope is under 15 degrees, and
+                // the height bands from low to high.
+                LineRenderer[] cells = EngineHost.Active<LineRenderer>().ToArray();
+                Assert.Contains(cells, l => l.name == "slopeHeatmapCell" && l.startColor.r == 0.2f && l.startColor.g == 0.8f);
+                Assert.True(cells.Where(l => l.name == "heightHeatmapCell").Select(l => l.startColor).Distinct().Count() > 2);
                 Assert.Contains("line rect points=5", game.Do("frame Period\nframe\nframe Period\nframe\nframe Period\nframe\nframe Mouse1\naim 5 15\nframe\nframe\nscreen"));
             }
         }
