@@ -1793,7 +1793,7 @@ namespace TerrainForge
             // These three calls run last, after both s_texts and s_extra have been assigned, so
             // anything they do to either table happens on fully built dictionaries. Moving them
             // above those assignments would run them before the tables exist.
-            ExtraBatch2();
+            ExtraTexts();
             ExtraHelp();
             ExtraFreeCam();
         }

@@ -6,7 +6,7 @@ namespace TerrainForge
     {
         /// <summary>Registers this batch of translated strings for twelve
         /// languages.</summary>
-        private static void ExtraBatch2()
+        private static void ExtraTexts()
         {
             // French
 
