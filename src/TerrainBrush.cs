@@ -1860,8 +1860,6 @@ namespace TerrainForge
         private void EnsureHudStyle()
         {
             Font font = GameFont();
-            Color gold = new Color(0.95f, 0.82f, 0.25f, 1f);
-            Color gray = new Color(0.92f, 0.90f, 0.85f, 1f);
 
             if (_hudBg == null)
             {
@@ -1876,12 +1874,12 @@ namespace TerrainForge
             // The styles are rebuilt on every OnGUI call. GUI.skin can only be read from inside
             // OnGUI.
             _hud = new GUIStyle(GUI.skin.label) { fontSize = 13, fontStyle = FontStyle.Bold, alignment = TextAnchor.MiddleLeft, font = font };
-            _hud.normal.textColor = gray;
+            _hud.normal.textColor = TerrainTheme.TextWhite;
             _hudTitle = new GUIStyle(_hud) { fontSize = 17, fontStyle = FontStyle.Bold, alignment = TextAnchor.MiddleLeft };
             _hudSmall = new GUIStyle(_hud) { fontSize = 11, fontStyle = FontStyle.Normal, alignment = TextAnchor.MiddleLeft };
             _hudRight = new GUIStyle(_hud) { fontSize = 15, fontStyle = FontStyle.Bold, alignment = TextAnchor.MiddleRight };
             _banner = new GUIStyle(GUI.skin.label) { fontSize = 16, fontStyle = FontStyle.Bold, alignment = TextAnchor.MiddleCenter, wordWrap = true, font = font };
-            _banner.normal.textColor = gold;
+            _banner.normal.textColor = TerrainTheme.TextGold;
         }
 
         // Banner at the top of the screen while free fly is on.

@@ -605,7 +605,7 @@ internal sealed class TerrainKeybinds : MonoBehaviour
         }
         GUILayout.EndHorizontal();
         GUILayout.BeginHorizontal();
-        GUILayout.Label(Loc.F("stamp.clipboard", clipboard.Count, 10), _rowStyle, GUILayout.Height(26f));
+        GUILayout.Label(Loc.F("stamp.clipboard", clipboard.Count, TerrainEngine.ClipboardSize), _rowStyle, GUILayout.Height(26f));
         GUILayout.FlexibleSpace();
         if (GUILayout.Button(Loc.T("key.cycleStampBack"), _btnStyle, GUILayout.Width(145f), GUILayout.Height(26f)))
         {
@@ -1100,7 +1100,7 @@ internal sealed class TerrainKeybinds : MonoBehaviour
         // button style
         _btnStyle = MakeButtonStyle(gf, _texBtn, _texBtnHover, _texBtnActive, colText);
 
-        _closeStyle = MakeButtonStyle(gf, _texBtn, _texBtnHover, _texBtnActive, new Color(1f, 0.5f, 0.4f, 1f));
+        _closeStyle = MakeButtonStyle(gf, _texBtn, _texBtnHover, _texBtnActive, TerrainTheme.Danger);
         _closeStyle.fontSize = 14;
         _closeStyle.fontStyle = FontStyle.Bold;
 

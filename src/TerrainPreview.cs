@@ -516,8 +516,8 @@ namespace TerrainForge
             {
                 for (int gz = 0; gz < gridResolution; gz++)
                 {
-                    float x = s.Center.x - s.Radius + gx * (s.Radius * 2f / gridResolution) + (s.Radius * 2f / gridResolution) * 0.5f;
-                    float z = s.Center.z - s.Radius + gz * (s.Radius * 2f / gridResolution) + (s.Radius * 2f / gridResolution) * 0.5f;
+                    float x = s.Center.x - s.Radius + gx * gridSpacing + gridSpacing * 0.5f;
+                    float z = s.Center.z - s.Radius + gz * gridSpacing + gridSpacing * 0.5f;
                     float h = GroundHeight(x, z);
                     heights[gx, gz] = h;
                     minHeight = Mathf.Min(minHeight, h);
@@ -529,8 +529,8 @@ namespace TerrainForge
             {
                 for (int gz = 0; gz < gridResolution; gz++)
                 {
-                    float x = s.Center.x - s.Radius + gx * (s.Radius * 2f / gridResolution) + (s.Radius * 2f / gridResolution) * 0.5f;
-                    float z = s.Center.z - s.Radius + gz * (s.Radius * 2f / gridResolution) + (s.Radius * 2f / gridResolution) * 0.5f;
+                    float x = s.Center.x - s.Radius + gx * gridSpacing + gridSpacing * 0.5f;
+                    float z = s.Center.z - s.Radius + gz * gridSpacing + gridSpacing * 0.5f;
                     float y = GroundHeight(x, z);
                     // A flat area has max equal to min, and InverseLerp would have no span, so
                     // every cell gets the middle value 0.5 instead.

@@ -207,9 +207,9 @@ namespace TerrainForge
             if (prefab == null)
                 return;
 
-            // Key into m_namedPrefabs: the stable hash of the name, which must match PrefabName,
-            // clone.name and the literals below.
-            int hash = "TerrainForgeTool".GetStableHashCode();
+            // Key into m_namedPrefabs: the stable hash of PrefabName, which clone.name also
+            // carries.
+            int hash = PrefabName.GetStableHashCode();
             var named = HarmonyLib.AccessTools.Field(typeof(ZNetScene), "m_namedPrefabs")
                 ?.GetValue(scene) as Dictionary<int, GameObject>;
             if (named == null)
@@ -223,13 +223,13 @@ namespace TerrainForge
             {
                 if (known != null)
                 {
-                    if (known.name == "TerrainForgeTool")
+                    if (known.name == PrefabName)
                     {
                         if (!scene.m_prefabs.Contains(known))
                             scene.m_prefabs.Add(known);
                         return;
                     }
-                    LogWarning("network prefab hash collision for '" + "TerrainForgeTool" + "' with '" + known.name + "'.");
+                    LogWarning("network prefab hash collision for '" + PrefabName + "' with '" + known.name + "'.");
                     return;
                 }
                 // A slot whose prefab has been destroyed is cleared, and null list entries are
@@ -238,7 +238,7 @@ namespace TerrainForge
                 scene.m_prefabs.RemoveAll(delegate (GameObject item) { return item == null; });
             }
 
-            GameObject existing = scene.GetPrefab("TerrainForgeTool");
+            GameObject existing = scene.GetPrefab(PrefabName);
             if (existing != null)
             {
                 if (!scene.m_prefabs.Contains(existing))
@@ -257,7 +257,7 @@ namespace TerrainForge
                 // Dictionary.Add throws on a duplicate key; the catch then removes the list entry
                 // added just above, so the two registries stay in step.
                 named.Add(hash, prefab);
-                LogInfo("network prefab registered as '" + "TerrainForgeTool" + "'.");
+                LogInfo("network prefab registered as '" + PrefabName + "'.");
             }
             catch (Exception e)
             {
@@ -279,9 +279,9 @@ namespace TerrainForge
             // These fallbacks cover items whose SharedData is not the current Shared, for example
             // after Shared was reset, by checking the drop prefab name or the indexed prefab's
             // data.
-            if (item.m_dropPrefab != null && item.m_dropPrefab.name == "TerrainForgeTool")
+            if (item.m_dropPrefab != null && item.m_dropPrefab.name == PrefabName)
                 return true;
-            GameObject registered = ObjectDB.instance != null ? ObjectDB.instance.GetItemPrefab("TerrainForgeTool") : null;
+            GameObject registered = ObjectDB.instance != null ? ObjectDB.instance.GetItemPrefab(PrefabName) : null;
             if (registered != null)
             {
                 ItemDrop registeredDrop = registered.GetComponent<ItemDrop>();
@@ -374,9 +374,9 @@ namespace TerrainForge
             GameObject live = ObjectDB.instance != null ? ObjectDB.instance.GetItemPrefab(PrefabName) : null;
             if (live != null)
                 prefab = live;
-            // Default (0.31, 0.76, 0.97) is #4FC3F7; an empty or unparsable config value falls
+            // The default, TerrainTheme.Accent, is #4FC3F7; an empty or unparsable config value falls
             // back to it.
-            Color tint = ParseColor(cfg.ToolTintColor != null ? cfg.ToolTintColor.Value : null, new Color(0.31f, 0.76f, 0.97f));
+            Color tint = ParseColor(cfg.ToolTintColor != null ? cfg.ToolTintColor.Value : null, TerrainTheme.Accent);
             // Dropped model renderers.
             int n = TintRenderers(prefab, tint, out string shaderName);
 
@@ -391,7 +391,7 @@ namespace TerrainForge
             TerrainForgePlugin cfg = TerrainForgePlugin.Instance;
             Sprite icon = TerrainToolIcon.Build(ParseColor(
                 cfg != null && cfg.ToolTintColor != null ? cfg.ToolTintColor.Value : null,
-                new Color(0.31f, 0.76f, 0.97f)));
+                TerrainTheme.Accent));
             if (icon != null)
             {
                 shared.m_icons = new[] { icon };
