@@ -203,7 +203,6 @@ namespace TerrainForge
             var weapon = GetHeldItem(player);
             bool toolEquipped = IsToolEquipped(cfg, weapon);
 
-            bool wanted = toolEquipped;
             if (toolEquipped && !cfg.SeenTutorial.Value)
             {
                 // The flag is set before saving, so the tutorial shows only once per session even
@@ -236,7 +235,7 @@ namespace TerrainForge
                 center = new Vector3(basePos.x, GroundHeight(basePos), basePos.z);
             }
 
-            if (!chat && wanted)
+            if (!chat && toolEquipped)
             {
                 if (cfg.CycleOperationKey.Value.IsDown())
                 {
@@ -309,8 +308,8 @@ namespace TerrainForge
             }
 
             // Server and ward permissions, checked over the full brush radius.
-            _serverAllowed = !wanted || ServerAllows(cfg, out _serverWhy);
-            _wardOk = !wanted || WardAllows(cfg, center, EffectiveRadius(cfg), out _wardWhy);
+            _serverAllowed = !toolEquipped || ServerAllows(cfg, out _serverWhy);
+            _wardOk = !toolEquipped || WardAllows(cfg, center, EffectiveRadius(cfg), out _wardWhy);
             bool canEdit = _serverAllowed && _wardOk;
             // When both checks fail, the server reason is the one shown.
             string blockReason = _serverAllowed ? _wardWhy : _serverWhy;
@@ -330,7 +329,7 @@ namespace TerrainForge
                 if (s_reqFreeCam) { s_reqFreeCam = false; ToggleFreeCamera(); }
             }
 
-            if (!chat && wanted)
+            if (!chat && toolEquipped)
             {
                 if (cfg.CopyStampKey.Value.IsDown())
                     CopyCurrentSelection(cfg, center);
@@ -359,7 +358,7 @@ namespace TerrainForge
             TerrainOperation op = cfg.DefaultOperation.Value;
             // Holding the radial key suppresses every apply path, so opening the wheel never
             // paints a stroke.
-            if (!chat && wanted && !Held(cfg.RadialKey.Value))
+            if (!chat && toolEquipped && !Held(cfg.RadialKey.Value))
             {
                     if (op == TerrainOperation.Ramp)
                     {
@@ -398,7 +397,7 @@ namespace TerrainForge
                     }
             }
 
-            if (wanted)
+            if (toolEquipped)
             {
                 _aimY = center.y;
                 _aimPoint = center;
@@ -419,7 +418,7 @@ namespace TerrainForge
             }
 
             // The preview shows the brush, its fully affected core and the reach guides.
-            if (wanted && cfg.ShowPreview.Value)
+            if (toolEquipped && cfg.ShowPreview.Value)
             {
                 if (!_previewLogged)
                 {
@@ -472,11 +471,10 @@ namespace TerrainForge
                     // this same frame. It disappears on the next frame, when _pastePreview is
                     // false.
                     if (Input.GetKeyDown(KeyCode.Escape)) { _pastePreview = false; _preview.Update(new PreviewState { ShowStamp = false }); }
-                    var pasteStamp = TerrainEngine.GetStamp();
                     _preview.Update(new PreviewState
                     {
                         ShowStamp = true,
-                        Stamp = pasteStamp,
+                        Stamp = TerrainEngine.GetStamp(),
                         StampTarget = _stampPreviewCenter,
                         StampRotation = _stampRotation,
                         StampScale = _stampScale,
@@ -763,14 +761,14 @@ namespace TerrainForge
             Vector3 copyCenter = center;
             float copyRadius = EffectiveRadius(p);
             TerrainShape copyShape = hasRectPending ? TerrainShape.Rect : p.Shape.Value;
-            Vector3? copyRect = hasRectPending ? (Vector3?)_rectA : null;
-            Vector3? copyRectB = hasRectPending ? (Vector3?)_aimPoint : null;
+            Vector3? copyRect = hasRectPending ? _rectA : null;
+            Vector3? copyRectB = hasRectPending ? _aimPoint : null;
             // A polygon is only used with three or more points. With fewer, the copy falls back to
             // the radius shape.
             Vector3[] copyPoly = (!hasRectPending && _polyPoints.Count >= 3) ? _polyPoints.ToArray() : null;
             bool copyHasLine = !hasRectPending && _lineHasA;
-            Vector3? copyLineA = (!hasRectPending && _lineHasA) ? (Vector3?)_lineA : null;
-            Vector3? copyLineB = (!hasRectPending && _lineHasA) ? (Vector3?)_aimPoint : null;
+            Vector3? copyLineA = (!hasRectPending && _lineHasA) ? _lineA : null;
+            Vector3? copyLineB = (!hasRectPending && _lineHasA) ? _aimPoint : null;
 
             TerrainEngine.TerrainStamp stamp = TerrainEngine.CopyStamp(copyCenter, copyRadius, copyShape,
                 copyRect, copyRectB, copyPoly, copyHasLine, copyLineA, copyLineB);
@@ -1141,7 +1139,7 @@ namespace TerrainForge
         {
             reason = null;
             if (p.RespectWards == null || !p.RespectWards.Value) return true;
-            bool ok = true;
+            bool ok;
             try { ok = PrivateArea.CheckAccess(center, radius, false, false); }
             catch { ok = true; }   // never blocks due to failure
             if (!ok) reason = Loc.T("srv.ward");
@@ -1159,7 +1157,7 @@ namespace TerrainForge
             }
             if (p.AdminOnlyEdits != null && p.AdminOnlyEdits.Value)
             {
-                bool admin = false;
+                bool admin;
                 // Any error reading the admin state counts as not admin.
                 try { admin = ZNet.instance != null && ZNet.instance.LocalPlayerIsAdminOrHost(); }
                 catch { admin = false; }

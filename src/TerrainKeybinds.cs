@@ -453,12 +453,11 @@ internal sealed class TerrainKeybinds : MonoBehaviour
         GUILayout.BeginHorizontal();
         for (int i = 0; i < modes.Length; i++)
         {
-            int idx = i;
             // The Toggle stays true every frame while its mode is selected, so the inequality
             // check makes sure marks are cleared only on a real mode change.
             if (GUILayout.Toggle(p.RampMode.Value == modes[i], names[i], _tabStyle, GUILayout.Width(buttonWidth), GUILayout.Height(38f)) && p.RampMode.Value != modes[i])
             {
-                p.RampMode.Value = modes[idx];
+                p.RampMode.Value = modes[i];
                 TerrainBrush.RequestClearMarks();
             }
         }
@@ -1039,10 +1038,8 @@ internal sealed class TerrainKeybinds : MonoBehaviour
         Color colBtn = TerrainTheme.Button;
         Color colBtnHover = TerrainTheme.ButtonHover;
         Color colBtnActive = TerrainTheme.ButtonActive;
-        Color colTextGold = TerrainTheme.TextGold;
         Color colText = TerrainTheme.TextWhite;
         Color colTextDim = TerrainTheme.TextDim;
-        Color colTextBright = TerrainTheme.TextBright;
 
         _texPanel = MakeTex(colPanelDark);
         _texBackdrop = MakeTex(Color.white);

@@ -440,7 +440,6 @@ namespace TerrainForge
                 return;
             }
 
-            float w = Mathf.Clamp(s.Radius * 0.035f, 0.08f, 0.7f);
             Color c = s.Blocked ? new Color(0.45f, 0.45f, 0.48f, s.Color.a) : s.Color;
 
             int gridResolution = 16;
@@ -498,7 +497,6 @@ namespace TerrainForge
                 return;
             }
 
-            float w = Mathf.Clamp(s.Radius * 0.035f, 0.08f, 0.7f);
             Color c = s.Blocked ? new Color(0.45f, 0.45f, 0.48f, s.Color.a) : s.Color;
 
             int gridResolution = 16;

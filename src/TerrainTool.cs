@@ -180,9 +180,8 @@ namespace TerrainForge
         {
             // MemberwiseClone is protected, so it is reached through reflection; the copy is
             // shallow, and arrays such as m_icons stay shared until replaced.
-            object copy = HarmonyLib.AccessTools.Method(source.GetType(), "MemberwiseClone")
+            return (ItemDrop.ItemData.SharedData)HarmonyLib.AccessTools.Method(source.GetType(), "MemberwiseClone")
                 .Invoke(source, null);
-            return (ItemDrop.ItemData.SharedData)copy;
         }
 
         private static Attack CloneAttack(Attack source)

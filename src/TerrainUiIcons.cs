@@ -258,7 +258,6 @@ namespace TerrainForge
             // Cos(0) and Sin(0) place the first vertex directly to the right of the centre, at cx
             // + r, cy.
             float startX = cx + Mathf.Cos(0) * r, startY = cy + Mathf.Sin(0) * r;
-            float px0 = startX, py0 = startY;
             float prevX = startX, prevY = startY;
             // The loop runs through i = sides, where the angle is 2π, so it already returns to the
             // start point. The final Line then retraces that same closing edge.
@@ -269,7 +268,7 @@ namespace TerrainForge
                 Line(px, prevX, prevY, x, y, th, c);
                 prevX = x; prevY = y;
             }
-            Line(px, prevX, prevY, px0, py0, th, c);
+            Line(px, prevX, prevY, startX, startY, th, c);
         }
 
         /// <summary>
