@@ -281,9 +281,9 @@ namespace TerrainForge
                 // belongs to the camera.
                 if (cfg.UseFixedHeight.Value && !GameCamera.InFreeFly())
                 {
-                    bool h = Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt);
+                    bool alt = Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt);
                     float w = WheelDelta();
-                    if (h && Mathf.Abs(w) > 0.01f)
+                    if (alt && Mathf.Abs(w) > 0.01f)
                     {
                         float step = w > 0 ? 0.1f : -0.1f;
                         cfg.FixedHeight.Value = Mathf.Clamp(cfg.FixedHeight.Value + step, -10f, 150f);
@@ -452,14 +452,14 @@ namespace TerrainForge
                 if (_pastePreview)
                 {
                     _stampPreviewCenter = center;
-                    bool h = Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt);
+                    bool alt = Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt);
                     float w = WheelDelta();
                     // The wheel is read here while the stamp preview is up. It rotates in 15°
                     // steps per notch and scales by 0.1 per notch within 0.25..4.
                     if (Mathf.Abs(w) > 0.01f)
                     {
                         // Alt + wheel rotates; the aim-height modifier + wheel scales.
-                        if (h)
+                        if (alt)
                             _stampRotation += w * 15f;
                         else if (Held(cfg.AimHeightModifierKey.Value))
                             _stampScale = Mathf.Clamp(_stampScale + w * 0.1f, 0.25f, 4f);
@@ -579,8 +579,8 @@ namespace TerrainForge
                 float hA = GroundHeight(a);
                 // The distance is horizontal, so the aimed y of B plays no part in the fixed-angle
                 // height.
-                float dhp = terrainPoint.x - a.x, dzp = terrainPoint.z - a.z;
-                float dist = Mathf.Sqrt(dhp * dhp + dzp * dzp);
+                float dx = terrainPoint.x - a.x, dz = terrainPoint.z - a.z;
+                float dist = Mathf.Sqrt(dx * dx + dz * dz);
                 // Equal heights count as uphill.
                 float sign = GroundHeight(terrainPoint) >= hA ? 1f : -1f;
                 // For example, a 30° angle over 10 m horizontal gives tan(30°) × 10 ≈ 5.77 m above
@@ -1045,11 +1045,11 @@ namespace TerrainForge
                            && p.RampMode.Value == RampMode.FixedAngle;
             bool ctrl = Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl);
             // Aim-height modifier held: fine radius steps.
-            bool steering = Held(p.AimHeightModifierKey.Value);
+            bool fine = Held(p.AimHeightModifierKey.Value);
             bool freeFly = GameCamera.InFreeFly();
             // Outside free fly the wheel is always the brush's. In free fly it is only taken with
             // a modifier or in adjust mode, and FreeFlyWheelBusy reports that to the camera side.
-            bool usingWheel = (!freeFly || _adjustMode) || ramping || steering || ctrl;
+            bool usingWheel = (!freeFly || _adjustMode) || ramping || fine || ctrl;
             FreeFlyWheelBusy = freeFly && usingWheel;
             float w = WheelDelta();
             if (usingWheel && Mathf.Abs(w) > 0.01f)
@@ -1058,19 +1058,19 @@ namespace TerrainForge
                 // notch is one step whatever the scroll amount.
                 if (_adjustMode) AdjustRadius(p, Mathf.Sign(w) * p.RadiusStep.Value);
                 else if (ramping) AdjustAngle(p, Mathf.Sign(w) * 2.5f);
-                else if (steering) AdjustRadius(p, Mathf.Sign(w) * 0.1f);
+                else if (fine) AdjustRadius(p, Mathf.Sign(w) * 0.1f);
                 else if (ctrl) AdjustRadius(p, Mathf.Sign(w) * p.RadiusStep.Value);
             }
             if (Pressed(p.RadiusUpKey.Value))
             {
                 if (ramping) AdjustAngle(p, 2.5f);
-                else if (steering) AdjustRadius(p, 0.1f);
+                else if (fine) AdjustRadius(p, 0.1f);
                 else AdjustRadius(p, p.RadiusStep.Value);
             }
             if (Pressed(p.RadiusDownKey.Value))
             {
                 if (ramping) AdjustAngle(p, -2.5f);
-                else if (steering) AdjustRadius(p, -0.1f);
+                else if (fine) AdjustRadius(p, -0.1f);
                 else AdjustRadius(p, -p.RadiusStep.Value);
             }
         }
@@ -1409,13 +1409,13 @@ namespace TerrainForge
                     return true;
                 }
 
-                float ingroundH = GroundHeight(hit.point);
+                float groundH = GroundHeight(hit.point);
                 // Other objects such as rocks or buildings count only when the hit lies within 3 m
                 // of the ground height. The point is then moved down or up to the ground, so the
                 // edit never targets an object's top.
-                if (Mathf.Abs(hit.point.y - ingroundH) < 3f)
+                if (Mathf.Abs(hit.point.y - groundH) < 3f)
                 {
-                    point = new Vector3(hit.point.x, ingroundH, hit.point.z);
+                    point = new Vector3(hit.point.x, groundH, hit.point.z);
                     return true;
                 }
             }

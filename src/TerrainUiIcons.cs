@@ -59,11 +59,11 @@ namespace TerrainForge
             switch (shape)
             {
                 case TerrainShape.Circle: Ring(px, cx, cy, 11, 3f, accent); break;
-                case TerrainShape.Square: RectO(px, cx - 11, cy - 11, cx + 11, cy + 11, 3f, accent); break;
+                case TerrainShape.Square: RectOutline(px, cx - 11, cy - 11, cx + 11, cy + 11, 3f, accent); break;
                 case TerrainShape.Line:
                     Line(px, cx - 12, cy, cx + 12, cy, 3f, accent);
                     Disc(px, cx - 12, cy, 3f, accent); Disc(px, cx + 12, cy, 3f, accent); break;
-                case TerrainShape.Rect: RectO(px, cx - 13, cy - 8, cx + 13, cy + 8, 3f, accent); break;
+                case TerrainShape.Rect: RectOutline(px, cx - 13, cy - 8, cx + 13, cy + 8, 3f, accent); break;
                 case TerrainShape.Poly: Poly(px, cx, cy, 12f, 6, 3f, accent); break;
             }
             Finish(tex, px);
@@ -85,12 +85,12 @@ namespace TerrainForge
             switch (id)
             {
                 case "copy": // sheet with two text lines
-                    RectO(px, cx - 9, cy - 8, cx + 6, cy + 9, 2f, accent);
+                    RectOutline(px, cx - 9, cy - 8, cx + 6, cy + 9, 2f, accent);
                     Line(px, cx - 5, cy + 3, cx + 2, cy + 3, 1.5f, accent);
                     Line(px, cx - 5, cy - 1, cx + 2, cy - 1, 1.5f, accent); break;
                 case "paste": // sheet + small tab
-                    RectO(px, cx - 8, cy - 9, cx + 8, cy + 8, 2f, accent);
-                    RectO(px, cx - 4, cy + 5, cx + 4, cy + 11, 2f, accent); break;
+                    RectOutline(px, cx - 8, cy - 9, cx + 8, cy + 8, 2f, accent);
+                    RectOutline(px, cx - 4, cy + 5, cx + 4, cy + 11, 2f, accent); break;
                 case "undo":
                     Line(px, cx - 9, cy + 4, cx + 5, cy + 4, 3f, accent);
                     Line(px, cx - 9, cy + 4, cx - 3, cy + 10, 3f, accent);
@@ -144,8 +144,8 @@ namespace TerrainForge
                     Line(px, cx - 6, cy - 6, cx + 6, cy + 6, 2f, c);
                     Line(px, cx - 6, cy + 6, cx + 6, cy - 6, 2f, c); break;
                 case TerrainOperation.CopyPaste:
-                    RectO(px, cx - 10, cy - 8, cx + 5, cy + 9, 2f, c);
-                    RectO(px, cx - 4, cy - 11, cx + 11, cy + 6, 2f, c); break;
+                    RectOutline(px, cx - 10, cy - 8, cx + 5, cy + 9, 2f, c);
+                    RectOutline(px, cx - 4, cy - 11, cx + 11, cy + 6, 2f, c); break;
                 case TerrainOperation.Paint:
                     Disc(px, cx - 2, cy - 2, 7f, c);
                     Line(px, cx + 3, cy + 3, cx + 9, cy + 9, 3f, c); break;
@@ -247,7 +247,7 @@ namespace TerrainForge
             }
         }
 
-        private static void RectO(Color32[] px, float x0, float y0, float x1, float y1, float th, Color c)
+        private static void RectOutline(Color32[] px, float x0, float y0, float x1, float y1, float th, Color c)
         {
             Line(px, x0, y0, x1, y0, th, c); Line(px, x1, y0, x1, y1, th, c);
             Line(px, x1, y1, x0, y1, th, c); Line(px, x0, y1, x0, y0, th, c);
