@@ -616,8 +616,8 @@ namespace TerrainForge
                 if (local == null) continue;
                 for (int li = 0; li < local.Length; li++)
                 {
-                    float aa = Mathf.Abs(local[li]);
-                    if (aa > maxAbsHeight) maxAbsHeight = aa;
+                    float absHeight = Mathf.Abs(local[li]);
+                    if (absHeight > maxAbsHeight) maxAbsHeight = absHeight;
                 }
             }
 
