@@ -373,8 +373,8 @@ namespace TerrainForge
             GameObject live = ObjectDB.instance != null ? ObjectDB.instance.GetItemPrefab(PrefabName) : null;
             if (live != null)
                 prefab = live;
-            // The default, TerrainTheme.Accent, is #4FC3F7; an empty or unparsable config value falls
-            // back to it.
+            // The default, TerrainTheme.Accent, is #4FC3F7; an empty or unparsable config value
+            // falls back to it.
             Color tint = ParseColor(cfg.ToolTintColor != null ? cfg.ToolTintColor.Value : null, TerrainTheme.Accent);
             // Dropped model renderers.
             int n = TintRenderers(prefab, tint, out string shaderName);
